@@ -27,7 +27,7 @@ namespace UnityEngine
         /// </summary>
         internal void RunUpdate()
         {
-            MethodInfo update = GetType().GetMethod("Update", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new System.Type[0], null);
+            MethodInfo update = GetType().GetMethod("Update", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, System.Type.EmptyTypes, null);
             if (update != null)
             {
                 update.Invoke(this, null);
