@@ -65,17 +65,17 @@ namespace SydaTia.Game
         }
 		
         /// <summary>
-        /// Reads fields until MoreFieldOnRow returns -1; filedIndex maps the file's column position
+        /// Reads fields until MoreFieldOnRow returns -1; fieldIndex maps the file's column position
         /// to the case number, so column order in the file does not matter.
         /// </summary>
-        public void ReadRow(DataStreamReader dataR,   int[] filedIndex)
+        public void ReadRow(DataStreamReader dataR,   int[] fieldIndex)
         {
-            int filedIndex1 = dataR.MoreFieldOnRow();
-            while (filedIndex1 != -1)
+            int columnIndex = dataR.MoreFieldOnRow();
+            while (columnIndex != -1)
             {
                 // A column whose mapped value matches no case is skipped here, and its field keeps
                 // the default of zero.
-                switch (filedIndex[filedIndex1])
+                switch (fieldIndex[columnIndex])
                 {
                     case 0:
                     {
@@ -108,7 +108,7 @@ namespace SydaTia.Game
                         break;
                     }
                 }
-                filedIndex1 = dataR.MoreFieldOnRow();
+                columnIndex = dataR.MoreFieldOnRow();
             }
         }
 		

@@ -66,16 +66,16 @@ namespace SydaTia.Game
         }
 		
         /// <summary>
-        /// Loops until MoreFieldOnRow returns -1, translating each file column through filedIndex
+        /// Loops until MoreFieldOnRow returns -1, translating each file column through fieldIndex
         /// into the case numbers below.
         /// </summary>
-        public void ReadRow(DataStreamReader dataR,   int[] filedIndex)
+        public void ReadRow(DataStreamReader dataR,   int[] fieldIndex)
         {
-            int filedIndex1 = dataR.MoreFieldOnRow();
-            while (filedIndex1 != -1)
+            int columnIndex = dataR.MoreFieldOnRow();
+            while (columnIndex != -1)
             {
                 // Unmatched mapped values fall through the switch, so that field stays at zero.
-                switch (filedIndex[filedIndex1])
+                switch (fieldIndex[columnIndex])
                 {
                     case 0:
                     {
@@ -108,7 +108,7 @@ namespace SydaTia.Game
                         break;
                     }
                 }
-                filedIndex1 = dataR.MoreFieldOnRow();
+                columnIndex = dataR.MoreFieldOnRow();
             }
         }
 		

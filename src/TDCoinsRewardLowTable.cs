@@ -53,11 +53,11 @@ namespace SydaTia.Game
 
             DataStreamReader dataR = new DataStreamReader(fileData);
             int count = dataR.GetRowCount();
-            int[] fileIndex = dataR.GetFieldIndex(TDCoinsRewardLow.GetFieldHeadIndex());
+            int[] fieldIndex = dataR.GetFieldIndex(TDCoinsRewardLow.GetFieldHeadIndex());
             for(int i = 0; i < count; i++)
             {
                 TDCoinsRewardLow memberInstance = new TDCoinsRewardLow();
-                memberInstance.ReadRow(dataR, fileIndex);
+                memberInstance.ReadRow(dataR, fieldIndex);
                 OnAddRow(memberInstance);
                 memberInstance.Reset();
 				

@@ -53,11 +53,11 @@ namespace SydaTia.Game
 
             DataStreamReader dataR = new DataStreamReader(fileData);
             int count = dataR.GetRowCount();
-            int[] fileIndex = dataR.GetFieldIndex(TDCoinsReward.GetFieldHeadIndex());
+            int[] fieldIndex = dataR.GetFieldIndex(TDCoinsReward.GetFieldHeadIndex());
             for(int i = 0; i < count; i++)
             {
                 TDCoinsReward memberInstance = new TDCoinsReward();
-                memberInstance.ReadRow(dataR, fileIndex);
+                memberInstance.ReadRow(dataR, fieldIndex);
                 OnAddRow(memberInstance);
                 memberInstance.Reset();
 				

@@ -94,12 +94,12 @@ namespace SydaTia.Game
         /// Fields are read until MoreFieldOnRow returns -1; the ColliderOffset column stays null if
         /// absent from the file.
         /// </summary>
-        public void ReadRow(DataStreamReader dataR,   int[] filedIndex)
+        public void ReadRow(DataStreamReader dataR,   int[] fieldIndex)
         {
-            int filedIndex1 = dataR.MoreFieldOnRow();
-            while (filedIndex1 != -1)
+            int columnIndex = dataR.MoreFieldOnRow();
+            while (columnIndex != -1)
             {
-                switch (filedIndex[filedIndex1])
+                switch (fieldIndex[columnIndex])
                 {
                     case 0:
                     {
@@ -127,7 +127,7 @@ namespace SydaTia.Game
                         break;
                     }
                 }
-                filedIndex1 = dataR.MoreFieldOnRow();
+                columnIndex = dataR.MoreFieldOnRow();
             }
         }
 		

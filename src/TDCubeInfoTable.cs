@@ -36,11 +36,11 @@ namespace SydaTia.Game
 
             DataStreamReader dataR = new DataStreamReader(fileData);
             int count = dataR.GetRowCount();
-            int[] fileIndex = dataR.GetFieldIndex(TDCubeInfo.GetFieldHeadIndex());
+            int[] fieldIndex = dataR.GetFieldIndex(TDCubeInfo.GetFieldHeadIndex());
             for(int i = 0; i < count; i++)
             {
                 TDCubeInfo memberInstance = new TDCubeInfo();
-                memberInstance.ReadRow(dataR, fileIndex);
+                memberInstance.ReadRow(dataR, fieldIndex);
                 OnAddRow(memberInstance);
                 memberInstance.Reset();
 				

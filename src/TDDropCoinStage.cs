@@ -66,12 +66,12 @@ namespace SydaTia.Game
         /// Reads fields until MoreFieldOnRow returns -1; a missing Value column leaves m_Value
         /// null.
         /// </summary>
-        public void ReadRow(DataStreamReader dataR,   int[] filedIndex)
+        public void ReadRow(DataStreamReader dataR,   int[] fieldIndex)
         {
-            int filedIndex1 = dataR.MoreFieldOnRow();
-            while (filedIndex1 != -1)
+            int columnIndex = dataR.MoreFieldOnRow();
+            while (columnIndex != -1)
             {
-                switch (filedIndex[filedIndex1])
+                switch (fieldIndex[columnIndex])
                 {
                     case 0:
                     {
@@ -89,7 +89,7 @@ namespace SydaTia.Game
                         break;
                     }
                 }
-                filedIndex1 = dataR.MoreFieldOnRow();
+                columnIndex = dataR.MoreFieldOnRow();
             }
         }
 		

@@ -54,11 +54,11 @@ namespace SydaTia.Game
 
             DataStreamReader dataR = new DataStreamReader(fileData);
             int count = dataR.GetRowCount();
-            int[] fileIndex = dataR.GetFieldIndex(TDDropCoinStage.GetFieldHeadIndex());
+            int[] fieldIndex = dataR.GetFieldIndex(TDDropCoinStage.GetFieldHeadIndex());
             for(int i = 0; i < count; i++)
             {
                 TDDropCoinStage memberInstance = new TDDropCoinStage();
-                memberInstance.ReadRow(dataR, fileIndex);
+                memberInstance.ReadRow(dataR, fieldIndex);
                 OnAddRow(memberInstance);
                 // Reset must follow ReadRow because it splits the Value string read there.
                 memberInstance.Reset();

@@ -51,12 +51,12 @@ namespace SydaTia.Game
         /// <summary>
         /// Loops until MoreFieldOnRow returns -1; fields absent from the file keep their defaults.
         /// </summary>
-        public void ReadRow(DataStreamReader dataR,   int[] filedIndex)
+        public void ReadRow(DataStreamReader dataR,   int[] fieldIndex)
         {
-            int filedIndex1 = dataR.MoreFieldOnRow();
-            while (filedIndex1 != -1)
+            int columnIndex = dataR.MoreFieldOnRow();
+            while (columnIndex != -1)
             {
-                switch (filedIndex[filedIndex1])
+                switch (fieldIndex[columnIndex])
                 {
                     case 0:
                     {
@@ -79,7 +79,7 @@ namespace SydaTia.Game
                         break;
                     }
                 }
-                filedIndex1 = dataR.MoreFieldOnRow();
+                columnIndex = dataR.MoreFieldOnRow();
             }
         }
 		

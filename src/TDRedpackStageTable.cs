@@ -53,11 +53,11 @@ namespace SydaTia.Game
 
             DataStreamReader dataR = new DataStreamReader(fileData);
             int count = dataR.GetRowCount();
-            int[] fileIndex = dataR.GetFieldIndex(TDRedpackStage.GetFieldHeadIndex());
+            int[] fieldIndex = dataR.GetFieldIndex(TDRedpackStage.GetFieldHeadIndex());
             for(int i = 0; i < count; i++)
             {
                 TDRedpackStage memberInstance = new TDRedpackStage();
-                memberInstance.ReadRow(dataR, fileIndex);
+                memberInstance.ReadRow(dataR, fieldIndex);
                 OnAddRow(memberInstance);
                 memberInstance.Reset();
 				
