@@ -23,8 +23,7 @@ namespace SydaTia.Game
         /// </summary>
         public List<float> GetColliderOffset()
         {
-            List<float> lstOffset = new List<float>();
-            lstOffset = colliderOffset.String2ListFloat("|");
+            List<float> lstOffset = colliderOffset.String2ListFloat("|");
             if (lstOffset != null && lstOffset.Count == 2)
             {
                 return lstOffset;
