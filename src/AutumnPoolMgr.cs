@@ -1,4 +1,3 @@
-using SydaTia.Game;
 using Qarth;
 using UnityEngine;
 using System.Collections.Generic;
