@@ -63,7 +63,7 @@ namespace SydaTia.Game
 				
                 CompleteRowAdd(memberInstance);
             }
-            Log.i(string.Format("Parse Success TDCoinsRewardLow"));
+            Log.i("Parse Success TDCoinsRewardLow");
         }
 
         /// <summary>

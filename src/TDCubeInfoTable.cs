@@ -46,7 +46,7 @@ namespace SydaTia.Game
 				
                 CompleteRowAdd(memberInstance);
             }
-            Log.i(string.Format("Parse Success TDCubeInfo"));
+            Log.i("Parse Success TDCubeInfo");
         }
 
         /// <summary>

@@ -65,7 +65,7 @@ namespace SydaTia.Game
 				
                 CompleteRowAdd(memberInstance);
             }
-            Log.i(string.Format("Parse Success TDDropCoinStage"));
+            Log.i("Parse Success TDDropCoinStage");
         }
 
         /// <summary>
